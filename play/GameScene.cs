@@ -23,11 +23,15 @@ public static class GameScene
         return gameObject.AddComponent<Text>();
     }
 
-    static void AddBody(GameObject gameObject, float radius, bool isKinematic, float gravityScale)
+    /// <summary>
+    /// Hands are wide, so that a shape sent back is gone before the next one passes the enemy; shapes
+    /// and the enemy are small, so that a shape leaving the box does not touch the enemy beside it.
+    /// </summary>
+    static void AddBody(GameObject gameObject, float radius, bool isKinematic)
     {
         Rigidbody2D body = gameObject.AddComponent<Rigidbody2D>();
         body.isKinematic = isKinematic;
-        body.gravityScale = gravityScale;
+        body.gravityScale = 0;
         gameObject.AddComponent<CircleCollider2D>().radius = radius;
     }
 
@@ -35,7 +39,7 @@ public static class GameScene
     {
         GameObject hand = Make(name, -550, 0, null, false);
         hand.tag = name;
-        AddBody(hand, 90, true, 0);
+        AddBody(hand, 90, true);
         hand.AddComponent<AudioSource>();
         hand.AddComponent<Animator>().enabled = false;
         hand.AddComponent<SpriteRenderer>().sprite = new Sprite();
@@ -55,7 +59,7 @@ public static class GameScene
         GameObject shape = Make(name, 0, 0, prefabs);
         shape.tag = name;
         shape.AddComponent<ObstacleMovement>();
-        AddBody(shape, 15, false, 0);
+        AddBody(shape, 15, false);
         return shape;
     }
 
