@@ -40,7 +40,8 @@ namespace UnityEngine
 
         public static void Run(float seconds)
         {
-            for (int i = 0; i < Math.Round(seconds / FrameTime); i++)
+            int frames = (int)Math.Round(seconds / FrameTime);
+            for (int i = 0; i < frames; i++)
             {
                 Frame();
             }
