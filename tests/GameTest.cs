@@ -45,6 +45,7 @@ public abstract class GameTest : IDisposable
     protected static T Get<T>(string name) => Find(name).GetComponent<T>();
     protected static string TextOf(string name) => Get<Text>(name).text;
     protected static bool Alive(GameObject gameObject) => Engine.objects.Contains(gameObject);
+    protected static bool IsShape(GameObject o) => o.name.StartsWith("Obstacle") && o.activeInHierarchy;
 
     /// <summary>
     /// Waits for the box to send a shape that has not been played yet.
@@ -53,7 +54,7 @@ public abstract class GameTest : IDisposable
     {
         for (int frame = 0; frame < 1000; frame++)
         {
-            GameObject shape = Engine.objects.FirstOrDefault(o => o.name.StartsWith("Obstacle") && o.activeInHierarchy && !played.Contains(o));
+            GameObject shape = Engine.objects.FirstOrDefault(o => IsShape(o) && !played.Contains(o));
             if (shape != null)
             {
                 played.Add(shape);

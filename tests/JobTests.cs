@@ -32,7 +32,7 @@ public class JobTests : GameTest
     {
         Program.Do("tap Start");
         List<string> shown = new List<string>();
-        while (!Engine.objects.Any(o => o.name.StartsWith("Obstacle") && o.activeInHierarchy))
+        while (!Engine.objects.Any(IsShape))
         {
             Engine.Frame();
             if (TextOf("timer") != "" && shown.LastOrDefault() != TextOf("timer"))
@@ -174,7 +174,7 @@ public class JobTests : GameTest
         string before = Screen();
         Program.Do("wait 6");
         Assert.Equal(before, Screen());
-        Assert.DoesNotContain(Engine.objects, o => o.name.StartsWith("Obstacle") && o.activeInHierarchy);
+        Assert.DoesNotContain(Engine.objects, IsShape);
     }
 
     static string Screen() => string.Join("\n", Engine.objects.Where(o => o.activeInHierarchy)

@@ -89,7 +89,7 @@ public class RuleTests : GameTest
         for (int frame = 0; frame < 500; frame++)
         {
             Engine.Frame();
-            shapes.UnionWith(Engine.objects.Where(o => o.name.StartsWith("Obstacle") && o.activeInHierarchy));
+            shapes.UnionWith(Engine.objects.Where(IsShape));
         }
         Assert.Single(shapes);
         for (int retry = 2; retry <= 4; retry++)
