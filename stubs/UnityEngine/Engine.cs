@@ -95,7 +95,7 @@ namespace UnityEngine
             coroutines.RemoveAll(c => !c.owner.gameObject.activeInHierarchy);
         }
 
-        internal static IEnumerable<T> Active<T>()
+        internal static List<T> Active<T>()
         {
             return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<T>()).ToList();
         }
@@ -151,7 +151,7 @@ namespace UnityEngine
                 position.y -= body.fall * Time.deltaTime;
                 body.transform.position = position;
             }
-            List<CircleCollider2D> colliders = Active<CircleCollider2D>().ToList();
+            List<CircleCollider2D> colliders = Active<CircleCollider2D>();
             HashSet<(CircleCollider2D, CircleCollider2D)> touching = new HashSet<(CircleCollider2D, CircleCollider2D)>();
             for (int i = 0; i < colliders.Count; i++)
             {
