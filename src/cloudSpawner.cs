@@ -66,10 +66,8 @@ public class cloudSpawner : MonoBehaviour
            
             float[] scale = new float[] { 0.05f, 0.1f};
             float rnd = scale[UnityEngine.Random.Range(0, scale.Length)];
-            // This scales the prefab itself, not just the copy, so the last chosen scale stays on
-            // the asset for later spawns.
-            obstacle.transform.localScale = new Vector3(rnd, rnd, 0);
-            Instantiate(obstacle, spawnPosition, Quaternion.identity);
+            GameObject cloud = Instantiate(obstacle, spawnPosition, Quaternion.identity);
+            cloud.transform.localScale = new Vector3(rnd, rnd, 0);
             firstTime = 1;
 		}
 
