@@ -31,7 +31,7 @@ public class startScript : MonoBehaviour
     /// </summary>
     public void starting()
     {
-        GetComponent<AudioSource>().Play();
+        AudioSource.PlayClipAtPoint(GetComponent<AudioSource>().clip, transform.position);
         shareBtn.SetActive(false);
         title.SetActive(false);
         stone.SetActive(true);

@@ -164,13 +164,26 @@ namespace UnityEngine
     {
     }
 
+    public class AudioClip : Object
+    {
+    }
+
     public class AudioSource : Behaviour
     {
+        public AudioClip clip;
+
         public bool isPlaying { get; private set; }
 
         public void Play()
         {
             isPlaying = true;
+        }
+
+        /// <summary>
+        /// Plays a clip apart from any scene object; there is no sound device here, so nothing is heard.
+        /// </summary>
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+        {
         }
     }
 
