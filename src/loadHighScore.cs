@@ -3,15 +3,15 @@ using UnityEngine.UI;
 public class loadHighScore : MonoBehaviour
 {
 
-    private Health s;
+    private Health h;
     void Start()
     {
 
-        s = gameObject.GetComponent<Health>();
+        h = gameObject.GetComponent<Health>();
 
         // Needs a Health on the same object whose Start has already found score, or this call
         // fails.
-        s.loadPlayerProgress();
+        h.loadPlayerProgress();
 
 
     }

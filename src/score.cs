@@ -18,7 +18,7 @@ public class score : MonoBehaviour
     public GameObject spawner;
 
     private int status;
-    sceneReflector s;
+    sceneReflector sr;
 
     MileStone ms;
     Spawn spawn;
@@ -29,7 +29,7 @@ public class score : MonoBehaviour
     {
         status = 1;
         om = (ObstacleMovement)FindObjectOfType(typeof(ObstacleMovement));
-        s = GetComponent<sceneReflector>();
+        sr = GetComponent<sceneReflector>();
         ms = GetComponent<MileStone>();
         totalScore = 0;
     }
