@@ -250,14 +250,11 @@ public class Health : MonoBehaviour                                 // to show h
 
         if (showScore)
         {
-            float x1 = 90;
-            float y1 = -1200;
-            float z1 = 20f;
             s.HighestScoreText.enabled = true;
             // Moves and tilts the score text for the end screen; starting() puts it back at (0,
             // -80) with no tilt.
-            s.scoreText.GetComponent<RectTransform>().anchoredPosition = new Vector3(x1, y1, 0);
-            s.scoreText.GetComponent<RectTransform>().eulerAngles = new Vector3(0, 0, z1);
+            s.scoreText.GetComponent<RectTransform>().anchoredPosition = new Vector3(90, -1200, 0);
+            s.scoreText.GetComponent<RectTransform>().eulerAngles = new Vector3(0, 0, 20f);
 
         }
         else

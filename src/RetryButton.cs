@@ -82,12 +82,9 @@ public class RetryButton : MonoBehaviour
         scissor.GetComponent<Rigidbody2D>().gravityScale = 0;
         scissor.transform.localRotation = Quaternion.Euler(0, 0, 0);
 
-        float x = 0f;
-        float y = -80f;
-        float z = 0f;
         sc.HighestScoreText.enabled = true;
-        sc.scoreText.GetComponent<RectTransform>().anchoredPosition = new Vector3(x, y, 0);
-        sc.scoreText.GetComponent<RectTransform>().eulerAngles = new Vector3(0, 0, z);
+        sc.scoreText.GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, -80f, 0);
+        sc.scoreText.GetComponent<RectTransform>().eulerAngles = new Vector3(0, 0, 0f);
 
         btn1.SetActive(true);
         btn2.SetActive(true);
