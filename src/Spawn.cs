@@ -167,8 +167,6 @@ public class Spawn : MonoBehaviour
             firsttime = 1;
 
             startNextRound = false;
-            Color[] colors = new Color[] { Color.yellow, Color.green, Color.blue };
-            int[] values = new int[] { 0, 1 };
 
             // timeleft starts at 2 and FixedUpdate lowers it, so with a 2 second wait the loop
             // usually runs once.
@@ -244,7 +242,6 @@ public class Spawn : MonoBehaviour
 
             if (firsttime != 0)
             {
-                Vector3[] buttonPositions = new Vector3[] { rockBtnPos, scissorBtnPos, paperBtnPos };
 
 
                 // Each draw removes the taken spot, so the three buttons always end up in three

@@ -52,8 +52,6 @@ public class cloudSpawner : MonoBehaviour
     {
      
 
-        Color[] colors = new Color[] { Color.yellow, Color.green, Color.blue };
-        int[] values = new int[] { 0,1};
         while (true)
         {
             GameObject obstacle = obstacles[UnityEngine.Random.Range(0, obstacles.Length)];

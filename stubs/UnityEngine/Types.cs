@@ -72,10 +72,6 @@ namespace UnityEngine
             this.b = b;
             this.a = a;
         }
-
-        public static Color yellow => new Color(1, 1, 0, 1);
-        public static Color green => new Color(0, 1, 0, 1);
-        public static Color blue => new Color(0, 0, 1, 1);
     }
 
     public static class Random
